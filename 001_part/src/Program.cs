@@ -19,6 +19,8 @@ public class Program
 
   public static void Echo(Primitive s) => TextWindow.WriteLine(s);
 
+  public static void Main(string[] args) => Program._Main(args);
+
   public static void _Main(string[] args)
   {
     Primitive remainders = default(Primitive);

@@ -1,5 +1,6 @@
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
+using Microsoft.SmallBasic.Library;
 using System;
 using System.Collections;
 using System.Diagnostics;

@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
+using Small_Basic_Compiler;
 
 /// <summary>
 /// Closed union of three cases: Bind (name), Clause (nested clause) and Tuple (list of patterns).

@@ -1,10 +1,12 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using Microsoft.FSharp.Core;
 
 namespace SmallBasicCompiler
 {
 	[Serializable]
+	[CompilationMapping(SourceConstructFlags.SumType)]
 	public class arithmetic : IEquatable<arithmetic>, IStructuralEquatable, IComparable<arithmetic>, IComparable, IStructuralComparable
 	{
 		internal readonly int _tag;
@@ -24,6 +26,7 @@ namespace SmallBasicCompiler
 
 		public static arithmetic Add
 		{
+			[CompilationMapping(SourceConstructFlags.UnionCase, 0)]
 			get { return _unique_Add; }
 		}
 
@@ -34,6 +37,7 @@ namespace SmallBasicCompiler
 
 		public static arithmetic Subtract
 		{
+			[CompilationMapping(SourceConstructFlags.UnionCase, 1)]
 			get { return _unique_Subtract; }
 		}
 
@@ -44,6 +48,7 @@ namespace SmallBasicCompiler
 
 		public static arithmetic Multiply
 		{
+			[CompilationMapping(SourceConstructFlags.UnionCase, 2)]
 			get { return _unique_Multiply; }
 		}
 
@@ -54,6 +59,7 @@ namespace SmallBasicCompiler
 
 		public static arithmetic Divide
 		{
+			[CompilationMapping(SourceConstructFlags.UnionCase, 3)]
 			get { return _unique_Divide; }
 		}
 

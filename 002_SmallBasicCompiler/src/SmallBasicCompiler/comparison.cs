@@ -1,10 +1,12 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using Microsoft.FSharp.Core;
 
 namespace SmallBasicCompiler
 {
 	[Serializable]
+	[CompilationMapping(SourceConstructFlags.SumType)]
 	public class comparison : IEquatable<comparison>, IStructuralEquatable, IComparable<comparison>, IComparable, IStructuralComparable
 	{
 		internal readonly int _tag;
@@ -32,6 +34,7 @@ namespace SmallBasicCompiler
 
 		public static comparison Eq
 		{
+			[CompilationMapping(SourceConstructFlags.UnionCase, 0)]
 			get { return _unique_Eq; }
 		}
 
@@ -42,6 +45,7 @@ namespace SmallBasicCompiler
 
 		public static comparison Ne
 		{
+			[CompilationMapping(SourceConstructFlags.UnionCase, 1)]
 			get { return _unique_Ne; }
 		}
 
@@ -52,6 +56,7 @@ namespace SmallBasicCompiler
 
 		public static comparison Lt
 		{
+			[CompilationMapping(SourceConstructFlags.UnionCase, 2)]
 			get { return _unique_Lt; }
 		}
 
@@ -62,6 +67,7 @@ namespace SmallBasicCompiler
 
 		public static comparison Gt
 		{
+			[CompilationMapping(SourceConstructFlags.UnionCase, 3)]
 			get { return _unique_Gt; }
 		}
 
@@ -72,6 +78,7 @@ namespace SmallBasicCompiler
 
 		public static comparison Le
 		{
+			[CompilationMapping(SourceConstructFlags.UnionCase, 4)]
 			get { return _unique_Le; }
 		}
 
@@ -82,6 +89,7 @@ namespace SmallBasicCompiler
 
 		public static comparison Ge
 		{
+			[CompilationMapping(SourceConstructFlags.UnionCase, 5)]
 			get { return _unique_Ge; }
 		}
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
+using Microsoft.SmallBasic.Library;
 
 namespace SmallBasicCompiler
 {
@@ -12,11 +13,13 @@ namespace SmallBasicCompiler
 /// </summary>
 [Serializable]
 [System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
+[CompilationMapping(SourceConstructFlags.SumType)]
 public class location : IEquatable<location>, System.Collections.IStructuralEquatable
 { 
   internal readonly string item1;
   internal readonly FSharpList<expr> item2;
 
+  [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
   public static location NewLocation(string item1, FSharpList<expr> item2)
   {
     return new location(item1, item2);
@@ -28,6 +31,7 @@ public class location : IEquatable<location>, System.Collections.IStructuralEqua
     this.item2 = item2;
   }
 
+  [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
   public string Item1
   {
     get
@@ -36,6 +40,7 @@ public class location : IEquatable<location>, System.Collections.IStructuralEqua
     }
   }
 
+  [CompilationMapping(SourceConstructFlags.Field, 0, 1)]
   public FSharpList<expr> Item2
   {
     get

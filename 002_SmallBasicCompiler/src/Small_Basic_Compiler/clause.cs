@@ -1,8 +1,10 @@
 using Microsoft.FSharp.Core;
+using SmallBasicCompiler;
 
 namespace Small_Basic_Compiler {
  [System.Serializable]
  [System.Diagnostics.DebuggerDisplay("{__DebugDisplay(),nq}")]
+ [CompilationMapping(SourceConstructFlags.SumType)]
  public class clause : System.IEquatable<clause>, System.Collections.IStructuralEquatable {
   [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
   internal readonly int _tag;
@@ -19,6 +21,7 @@ namespace Small_Basic_Compiler {
   }
 
   public static clause Any {
+   [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
    get { return _unique_Any; }
   }
 
@@ -26,6 +29,7 @@ namespace Small_Basic_Compiler {
    get { return Tag == 0; }
   }
 
+  [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
   public static clause NewIs(comparison item1, value item2) {
    return new clause.Is(item1, item2);
   }
@@ -34,6 +38,7 @@ namespace Small_Basic_Compiler {
    get { return Tag == 1; }
   }
 
+  [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
   public static clause NewRange(value item1, value item2) {
    return new clause.Range(item1, item2);
   }
@@ -42,6 +47,7 @@ namespace Small_Basic_Compiler {
    get { return Tag == 2; }
   }
 
+  [CompilationMapping(SourceConstructFlags.UnionCase, 3)]
   public static clause NewPattern(pattern item) {
    return new clause.Pattern(item);
   }
@@ -208,10 +214,12 @@ namespace Small_Basic_Compiler {
     this.item2 = item2;
    }
 
+   [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
    public comparison Item1 {
     get { return item1; }
    }
 
+   [CompilationMapping(SourceConstructFlags.Field, 1, 1)]
    public value Item2 {
     get { return item2; }
    }
@@ -230,10 +238,12 @@ namespace Small_Basic_Compiler {
     this.item2 = item2;
    }
 
+   [CompilationMapping(SourceConstructFlags.Field, 2, 0)]
    public value Item1 {
     get { return item1; }
    }
 
+   [CompilationMapping(SourceConstructFlags.Field, 2, 1)]
    public value Item2 {
     get { return item2; }
    }
@@ -249,6 +259,7 @@ namespace Small_Basic_Compiler {
     this.item = item;
    }
 
+   [CompilationMapping(SourceConstructFlags.Field, 3, 0)]
    public pattern Item {
     get { return item; }
    }

@@ -7,6 +7,7 @@ using Microsoft.FSharp.Collections;
 using Operators = Microsoft.FSharp.Core.Operators;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using SmallBasicCompiler;
 
 
 namespace Microsoft.SmallBasic.Library 
@@ -352,6 +353,98 @@ namespace Microsoft.SmallBasic.Library
             // The "as" test also rejects null, so the typed overload never receives a null
             // argument from here.
             return (other = (obj as expr)) != null && this.Equals(other);
+        }
+        /// <summary>
+        /// Structural equality through the given comparer: the same case and equal fields. Names
+        /// compare by ordinal string equality; every other field goes through its own Equals with
+        /// comp passed on, so the comparer reaches the whole tree.
+        /// </summary>
+        public Boolean Equals(Object obj, IEqualityComparer comp)
+        {
+            expr other = obj as expr;
+            // Comparing tags first makes the casts below safe, because both sides are then the
+            // same case.
+            if (other == null || this.Tag != other.Tag)
+            {
+                return false;
+            }
+            switch (this.Tag)
+            {
+                case 1:
+                    return String.Equals(((expr.Identifier)this).item, ((expr.Identifier)other).item);
+                case 2:
+                    return ((expr.GetAt)this).item.Equals((Object)((expr.GetAt)other).item, comp);
+                case 3:
+                    return ((expr.Func)this).item.Equals((Object)((expr.Func)other).item, comp);
+                case 4:
+                    return ((expr.Neg)this).item.Equals((Object)((expr.Neg)other).item, comp);
+                case 5:
+                    {
+                        expr.Arithmetic left = (expr.Arithmetic)this;
+                        expr.Arithmetic right = (expr.Arithmetic)other;
+                        return left.item1.Equals((Object)right.item1, comp) && left.item2.Equals((Object)right.item2, comp) && left.item3.Equals((Object)right.item3, comp);
+                    }
+                case 6:
+                    {
+                        expr.Comparison left = (expr.Comparison)this;
+                        expr.Comparison right = (expr.Comparison)other;
+                        return left.item1.Equals((Object)right.item1, comp) && left.item2.Equals((Object)right.item2, comp) && left.item3.Equals((Object)right.item3, comp);
+                    }
+                case 7:
+                    {
+                        expr.Logical left = (expr.Logical)this;
+                        expr.Logical right = (expr.Logical)other;
+                        return left.item1.Equals((Object)right.item1, comp) && left.item2.Equals((Object)right.item2, comp) && left.item3.Equals((Object)right.item3, comp);
+                    }
+                case 8:
+                    return ((expr.NewTuple)this).item.Equals((Object)((expr.NewTuple)other).item, comp);
+                default:
+                    return ((expr.Literal)this).item.Equals((Object)((expr.Literal)other).item, comp);
+            }
+        }
+        /// <summary>
+        /// Same case-by-case comparison as the comparer overload, but the fields use their own
+        /// typed Equals and the tuple's list F# generic equality, in step with GetHashCode().
+        /// </summary>
+        public Boolean Equals(expr obj)
+        {
+            if (obj == null || this.Tag != obj.Tag)
+            {
+                return false;
+            }
+            switch (this.Tag)
+            {
+                case 1:
+                    return String.Equals(((expr.Identifier)this).item, ((expr.Identifier)obj).item);
+                case 2:
+                    return ((expr.GetAt)this).item.Equals(((expr.GetAt)obj).item);
+                case 3:
+                    return ((expr.Func)this).item.Equals(((expr.Func)obj).item);
+                case 4:
+                    return ((expr.Neg)this).item.Equals(((expr.Neg)obj).item);
+                case 5:
+                    {
+                        expr.Arithmetic left = (expr.Arithmetic)this;
+                        expr.Arithmetic right = (expr.Arithmetic)obj;
+                        return left.item1.Equals(right.item1) && left.item2.Equals(right.item2) && left.item3.Equals(right.item3);
+                    }
+                case 6:
+                    {
+                        expr.Comparison left = (expr.Comparison)this;
+                        expr.Comparison right = (expr.Comparison)obj;
+                        return left.item1.Equals(right.item1) && left.item2.Equals(right.item2) && left.item3.Equals(right.item3);
+                    }
+                case 7:
+                    {
+                        expr.Logical left = (expr.Logical)this;
+                        expr.Logical right = (expr.Logical)obj;
+                        return left.item1.Equals(right.item1) && left.item2.Equals(right.item2) && left.item3.Equals(right.item3);
+                    }
+                case 8:
+                    return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<FSharpList<expr>>(((expr.NewTuple)this).item, ((expr.NewTuple)obj).item);
+                default:
+                    return ((expr.Literal)this).item.Equals(((expr.Literal)obj).item);
+            }
         }
         /// <summary>
         /// Represents an expression for a literal.
