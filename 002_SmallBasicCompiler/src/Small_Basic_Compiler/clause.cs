@@ -83,8 +83,8 @@ namespace Small_Basic_Compiler {
     case 1: {
      clause.Is isClause = (clause.Is)this;
      hash = 1;
-     // The second field is hashed before the first, so the case number seeds the hash and Is(a, b)
-     // and Is(b, a) normally hash differently.
+     // The case number seeds the hash and the second field goes in before the first, as in Range
+     // below, where Range(a, b) and Range(b, a) therefore normally hash differently.
      hash = Combine(hash, isClause.item2.GetHashCode(comp));
      hash = Combine(hash, isClause.item1.GetHashCode(comp));
      return hash;
